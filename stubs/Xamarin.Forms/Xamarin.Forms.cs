@@ -163,12 +163,6 @@ namespace Xamarin.Forms
 
     public class CheckedChangedEventArgs : EventArgs
     {
-        public CheckedChangedEventArgs(bool pValue)
-        {
-            Value = pValue;
-        }
-
-        public bool Value { get; }
     }
 
     public class CheckBox : View
@@ -186,7 +180,7 @@ namespace Xamarin.Forms
                     return;
                 isChecked = value;
                 Push(nameof(IsChecked));
-                CheckedChanged?.Invoke(this, new CheckedChangedEventArgs(value));
+                CheckedChanged?.Invoke(this, new CheckedChangedEventArgs());
             }
         }
     }
