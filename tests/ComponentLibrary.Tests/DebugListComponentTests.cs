@@ -67,6 +67,10 @@ namespace ComponentLibrary.Tests
             Assert.Equal(Color.Black, titre.TextColor);
             Assert.Empty(liste.ItemsSource);
             Assert.Equal("Aucune donnée à afficher", ((Label)liste.EmptyView).Text);
+
+            var parDefaut = new DebugListComponent();
+            Assert.Equal("0 anomalie(s) détectée(s)", parDefaut.FindByName<Label>("DebugTitleLabel").Text);
+            Assert.Empty(parDefaut.FindByName<CollectionView>("LogListCollectionView").ItemsSource);
         }
     }
 }

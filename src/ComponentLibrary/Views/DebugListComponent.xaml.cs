@@ -11,7 +11,7 @@ namespace ComponentLibrary.Views
     {
         DebugListComponentViewModel viewModel;
 
-        public DebugListComponent() : base()
+        public DebugListComponent() : this(new List<PLogRecupItem>())
         {
         }
 
