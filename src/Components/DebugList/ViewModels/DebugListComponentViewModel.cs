@@ -59,9 +59,9 @@ namespace ComponentLibrary.ViewModels
             }
         }
 
-        public DebugListComponentViewModel(List<PLogRecupItem> DebugList)
+        public DebugListComponentViewModel(List<PLogRecupItem> pListeLogs)
         {
-            _listeLogs = DebugList;
+            _listeLogs = pListeLogs;
 
             var nbLogErreur = _listeLogs.Count(item => item.Type == PTypeLog.ERREUR);
             DebugTitle = $"{nbLogErreur} anomalie(s) détectée(s)";
